@@ -135,7 +135,7 @@ namespace MV2162
 				catch (Exception ex)
 				{
 					ProjectData.SetProjectError(ex);
-					ModMT2162_Main.gobjCommDB.psbログ出力ERR("," + ModMT2162_Main.gstrPGMID, mstrSQL, null);
+					ModMT2162_Main.gobjCommDB.psbログ出力ERR("," + ModMT2162_Main.gstrPGMID, strSQL, null);
 					ProjectData.ClearProjectError();
 				}
 				// The reader stays open after Load until it is closed here, including when the

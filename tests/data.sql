@@ -1,0 +1,4 @@
+DELETE FROM TENPO;
+DELETE FROM REGMF;
+INSERT INTO TENPO VALUES (1, 12), (1, 3), (1, 5), (2, 3), (2, 4);
+INSERT INTO REGMF VALUES (1, 3, 1), (1, 3, 2), (1, 3, 5), (1, 5, 1), (1, 12, 1), (2, 3, 1);
