@@ -25,6 +25,7 @@ namespace MV2162
 			mcnnMate = new OracleConnection(ConfigurationManager.ConnectionStrings["Mate"].ConnectionString);
 			mcnnMate.Open();
 			gFrmプリント範囲 = new frmプリント範囲();
+			Application.ThreadException += (s, e) => MessageBox.Show(e.Exception.Message);
 			Application.Run(new mFrmMT2162());
 		}
 	}

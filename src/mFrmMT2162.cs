@@ -137,9 +137,9 @@ namespace MV2162
 					ProjectData.SetProjectError(ex);
 					ModMT2162_Main.gobjCommDB.psbログ出力ERR("," + ModMT2162_Main.gstrPGMID, strSQL, null);
 					ProjectData.ClearProjectError();
+					throw;
 				}
-				// The reader stays open after Load until it is closed here, including when the
-				// query fails.
+				// The reader stays open after Load until it is closed here.
 				if (oracleDataReader != null)
 				{
 					oracleDataReader.Close();

@@ -1,5 +1,5 @@
-// Stand-in for System.Data.OracleClient (no Oracle server here): hands the SQL, with :NAME
-// as @NAME, on to MariaDB through MySqlConnector.
+// Stand-in for System.Data.OracleClient: hands the SQL, with :NAME as @NAME, on to MariaDB
+// through MySqlConnector.
 global using OracleDataReader = MySqlConnector.MySqlDataReader;
 using System.Text.RegularExpressions;
 using MySqlConnector;

@@ -9,7 +9,7 @@ using MV2162;
 using static MV2162.ModMT2162_Main;
 using Xunit;
 
-// One class, as the tests share statics. Needs tests/data.sql.
+// Needs tests/data.sql.
 public class MT2162Tests
 {
 	static Form gfrmMain;
@@ -101,8 +101,9 @@ public class MT2162Tests
 		File.Delete(strLog);
 		OracleConnection cnn = mcnnMate;
 		mcnnMate = new OracleConnection("");
-		Assert.Equal("", fc表示(false, true, false));
+		Exception ex = Record.Exception(() => fc表示(false, true, false));
 		mcnnMate = cnn;
+		Assert.NotNull(ex);
 		Assert.Contains(",MT2162,SELECT     tm.CD          AS TENPO", File.ReadAllText(strLog));
 	}
 }
