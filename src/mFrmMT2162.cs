@@ -132,11 +132,9 @@ namespace MV2162
 					oracleDataReader = mcmdMate.ExecuteReader();
 					ModMT2162_Main.gdtbMain.Load(oracleDataReader, LoadOption.OverwriteChanges);
 				}
-				catch (Exception ex)
+				catch (Exception)
 				{
-					ProjectData.SetProjectError(ex);
 					ModMT2162_Main.gobjCommDB.psbログ出力ERR("," + ModMT2162_Main.gstrPGMID, strSQL, null);
-					ProjectData.ClearProjectError();
 					throw;
 				}
 				// The reader stays open after Load until it is closed here.
