@@ -16,7 +16,6 @@ namespace MV2162
 		/// </summary>
 		private string fc店舗自由範囲選択()
 		{
-			string result = "";
 			string text = "";
 			checked
 			{
@@ -36,13 +35,12 @@ namespace MV2162
 				}
 				if (Operators.CompareString(text, "", false) != 0)
 				{
-					result = " IN(" + text + ")";
+					return " IN(" + text + ")";
 				}
 				else
 				{
-					result = " BETWEEN 0 AND 99999";
+					return " BETWEEN 0 AND 99999";
 				}
-				return result;
 			}
 		}
 
@@ -58,90 +56,85 @@ namespace MV2162
 			string strAllSQL = "";
 			string strRegSQL = "";
 			string strTenpoSQL = "";
-			strAllSQL = "";
+			if (ModMT2162_Main.gblnItemRegno)
 			{
+				strRegSQL += "SELECT     tm.CD          AS TENPO       \r\n";
+				strRegSQL += "         , rm.CD          AS REGNO       \r\n";
+				strRegSQL += "  FROM     TENPO tm                      \r\n";
+				strRegSQL += "         , REGMF rm                      \r\n";
+				strRegSQL = strRegSQL + "  WHERE    tm.KAISYA   = " + Conversions.ToString(ModMT2162_Main.gintIni会社) + "\r\n";
+				strRegSQL = strRegSQL + "    AND    tm.CD       " + ModMT2162_Main.gstr店舗範囲SQL + "\r\n";
+				strRegSQL += "    AND    rm.KAISYA   = tm.KAISYA       \r\n";
+				strRegSQL += "    AND    rm.TENPO    = tm.CD           \r\n";
+				strRegSQL = strRegSQL + "    AND    rm.CD       BETWEEN :REGFROM";
+				strRegSQL = strRegSQL + "                           AND :REGTO\r\n";
+			}
+			if (ModMT2162_Main.gblnItemTenpo)
+			{
+				strTenpoSQL += "SELECT     tm.CD          AS TENPO       \r\n";
+				// A REGNO of 9999 marks a store-total row.
+				strTenpoSQL += "         , 9999           AS REGNO       \r\n";
+				strTenpoSQL += "  FROM     TENPO tm                      \r\n";
+				strTenpoSQL = strTenpoSQL + "  WHERE    tm.KAISYA   = " + Conversions.ToString(ModMT2162_Main.gintIni会社) + "\r\n";
+				strTenpoSQL = strTenpoSQL + "    AND    tm.CD       " + ModMT2162_Main.gstr店舗範囲SQL + "\r\n";
+			}
+			if (ModMT2162_Main.gblnAllTenpo)
+			{
+				// A TENPO of 99999 with REGNO 9999 marks the one all-store total row.
+				strAllSQL += "SELECT     99999          AS TENPO       \r\n";
+				strAllSQL += "         , 9999           AS REGNO       \r\n";
+				strAllSQL += "  FROM     DUAL                          \r\n";
+			}
+			if (Operators.CompareString(strRegSQL, "", false) != 0)
+			{
+				// UNION ALL goes only between parts, never before the first part.
+				if (Operators.CompareString(strSQL, "", false) != 0)
+				{
+					strSQL += " UNION ALL\r\n";
+				}
+				strSQL += strRegSQL;
+			}
+			if (Operators.CompareString(strTenpoSQL, "", false) != 0)
+			{
+				if (Operators.CompareString(strSQL, "", false) != 0)
+				{
+					strSQL += " UNION ALL\r\n";
+				}
+				strSQL += strTenpoSQL;
+			}
+			if (Operators.CompareString(strAllSQL, "", false) != 0)
+			{
+				if (Operators.CompareString(strSQL, "", false) != 0)
+				{
+					strSQL += " UNION ALL\r\n";
+				}
+				strSQL += strAllSQL;
+			}
+			try
+			{
+				mcmdMate.CommandText = strSQL;
+				mcmdMate.Connection = ModMT2162_Main.mcnnMate;
+				mcmdMate.Parameters.Clear();
+				// Only the register query uses :REGFROM and :REGTO, so they are bound only
+				// when that part is present. The text boxes are bound as given, without
+				// conversion.
 				if (ModMT2162_Main.gblnItemRegno)
 				{
-					strRegSQL += "SELECT     tm.CD          AS TENPO       \r\n";
-					strRegSQL += "         , rm.CD          AS REGNO       \r\n";
-					strRegSQL += "  FROM     TENPO tm                      \r\n";
-					strRegSQL += "         , REGMF rm                      \r\n";
-					strRegSQL = strRegSQL + "  WHERE    tm.KAISYA   = " + Conversions.ToString(ModMT2162_Main.gintIni会社) + "\r\n";
-					strRegSQL = strRegSQL + "    AND    tm.CD       " + ModMT2162_Main.gstr店舗範囲SQL + "\r\n";
-					strRegSQL += "    AND    rm.KAISYA   = tm.KAISYA       \r\n";
-					strRegSQL += "    AND    rm.TENPO    = tm.CD           \r\n";
-					strRegSQL = strRegSQL + "    AND    rm.CD       BETWEEN :REGFROM";
-					strRegSQL = strRegSQL + "                           AND :REGTO\r\n";
+					mcmdMate.Parameters.AddWithValue("REGFROM", ModMT2162_Main.gFrmプリント範囲.txtレジFrom.Text);
+					mcmdMate.Parameters.AddWithValue("REGTO", ModMT2162_Main.gFrmプリント範囲.txtレジTo.Text);
 				}
-				if (ModMT2162_Main.gblnItemTenpo)
-				{
-					strTenpoSQL += "SELECT     tm.CD          AS TENPO       \r\n";
-					// A REGNO of 9999 marks a store-total row.
-					strTenpoSQL += "         , 9999           AS REGNO       \r\n";
-					strTenpoSQL += "  FROM     TENPO tm                      \r\n";
-					strTenpoSQL = strTenpoSQL + "  WHERE    tm.KAISYA   = " + Conversions.ToString(ModMT2162_Main.gintIni会社) + "\r\n";
-					strTenpoSQL = strTenpoSQL + "    AND    tm.CD       " + ModMT2162_Main.gstr店舗範囲SQL + "\r\n";
-				}
-				if (ModMT2162_Main.gblnAllTenpo)
-				{
-					// A TENPO of 99999 with REGNO 9999 marks the one all-store total row.
-					strAllSQL += "SELECT     99999          AS TENPO       \r\n";
-					strAllSQL += "         , 9999           AS REGNO       \r\n";
-					strAllSQL += "  FROM     DUAL                          \r\n";
-				}
-				if (Operators.CompareString(strRegSQL, "", false) != 0)
-				{
-					// UNION ALL goes only between parts, never before the first part.
-					if (Operators.CompareString(strSQL, "", false) != 0)
-					{
-						strSQL += " UNION ALL\r\n";
-					}
-					strSQL += strRegSQL;
-				}
-				if (Operators.CompareString(strTenpoSQL, "", false) != 0)
-				{
-					if (Operators.CompareString(strSQL, "", false) != 0)
-					{
-						strSQL += " UNION ALL\r\n";
-					}
-					strSQL += strTenpoSQL;
-				}
-				if (Operators.CompareString(strAllSQL, "", false) != 0)
-				{
-					if (Operators.CompareString(strSQL, "", false) != 0)
-					{
-						strSQL += " UNION ALL\r\n";
-					}
-					strSQL += strAllSQL;
-				}
-				try
-				{
-					OracleCommand oracleCommand = mcmdMate;
-					oracleCommand.CommandText = strSQL;
-					oracleCommand.Connection = ModMT2162_Main.mcnnMate;
-					oracleCommand.Parameters.Clear();
-					// Only the register query uses :REGFROM and :REGTO, so they are bound only
-					// when that part is present. The text boxes are bound as given, without
-					// conversion.
-					if (ModMT2162_Main.gblnItemRegno)
-					{
-						oracleCommand.Parameters.AddWithValue("REGFROM", ModMT2162_Main.gFrmプリント範囲.txtレジFrom.Text);
-						oracleCommand.Parameters.AddWithValue("REGTO", ModMT2162_Main.gFrmプリント範囲.txtレジTo.Text);
-					}
-					oracleCommand = null;
-					oracleDataReader = mcmdMate.ExecuteReader();
-					ModMT2162_Main.gdtbMain.Load(oracleDataReader, LoadOption.OverwriteChanges);
-				}
-				catch (Exception)
-				{
-					ModMT2162_Main.gobjCommDB.psbログ出力ERR("," + ModMT2162_Main.gstrPGMID, strSQL, null);
-					throw;
-				}
-				// The reader stays open after Load until it is closed here.
-				if (oracleDataReader != null)
-				{
-					oracleDataReader.Close();
-				}
+				oracleDataReader = mcmdMate.ExecuteReader();
+				ModMT2162_Main.gdtbMain.Load(oracleDataReader, LoadOption.OverwriteChanges);
+			}
+			catch (Exception)
+			{
+				ModMT2162_Main.gobjCommDB.psbログ出力ERR("," + ModMT2162_Main.gstrPGMID, strSQL, null);
+				throw;
+			}
+			// The reader stays open after Load until it is closed here.
+			if (oracleDataReader != null)
+			{
+				oracleDataReader.Close();
 			}
 		}
 
